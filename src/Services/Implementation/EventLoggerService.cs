@@ -35,8 +35,8 @@ public class EventLoggerService : IEventLoggerService
         }
 
         var serializerOptions = CommonConstants.DefaultJsonSerializerOptions;
-        // The shared default serializer options are set to indented output here, and that setting
-        // stays on the shared instance.
+        // Each read of the default serializer options gives a new instance, so indented output is
+        // set on this one alone.
         serializerOptions.WriteIndented = true;
         var logEventMessage = JsonSerializer.Serialize(logEvent, serializerOptions);
         // Every event is written at Information level, whatever level the event itself has.

@@ -63,8 +63,8 @@ public class ResourceEventSender : IResourceEventSender
     {
         var jsonSerializerOptions = CommonConstants.DefaultJsonSerializerOptions;
 
-        // This sets WriteIndented on the shared default options object, so later users of it also
-        // write indented.
+        // The default options are a new instance on each read, so WriteIndented stays on this one
+        // alone.
         jsonSerializerOptions.WriteIndented = true;
         var resourcesJson = JsonSerializer.Serialize(resources, jsonSerializerOptions);
 
