@@ -23,17 +23,25 @@ var services = new ServiceCollection().AddLogging(logging => logging.AddSimpleCo
 var bootstrap = new PluginTaskBootstrap();
 bootstrap.RegisterServiceProvider(services, configuration);
 
-await using var provider = services.BuildServiceProvider();
-await using var scope = provider.CreateAsyncScope();
-var strategy = (IPluginTaskStrategy)scope.ServiceProvider.GetRequiredService(bootstrap.PluginTask.StrategyType);
-try
+// The outcome is printed after the container is disposed, so that the console logger has
+// written every step's log before it.
+string outcome;
+var exitCode = 0;
+await using (var provider = services.BuildServiceProvider())
+await using (var scope = provider.CreateAsyncScope())
 {
-    var result = await strategy.Run(variables, new[] { "password" }, CancellationToken.None);
-    Console.WriteLine($"Task {bootstrap.PluginTask.Command} returned: {JsonSerializer.Serialize(result)}");
-    return 0;
+    var strategy = (IPluginTaskStrategy)scope.ServiceProvider.GetRequiredService(bootstrap.PluginTask.StrategyType);
+    try
+    {
+        var result = await strategy.Run(variables, new[] { "password" }, CancellationToken.None);
+        outcome = $"Task {bootstrap.PluginTask.Command} returned: {JsonSerializer.Serialize(result)}";
+    }
+    catch (Exception ex)
+    {
+        outcome = $"Task {bootstrap.PluginTask.Command} failed: {ex.Message}";
+        exitCode = 1;
+    }
 }
-catch (Exception ex)
-{
-    Console.WriteLine($"Task {bootstrap.PluginTask.Command} failed: {ex.Message}");
-    return 1;
-}
+
+Console.WriteLine(outcome);
+return exitCode;
