@@ -5,6 +5,10 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Monq.Plugins.Abstractions;
 
+// RegisterServiceProvider applies the mapping profile to Mapster's process-wide settings, as the
+// host does once; test classes run one after another so that no mapping is read while it is applied.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Agent.Plugins.OracleDBRequest.Tests;
 
 /// <summary>
@@ -64,7 +68,7 @@ public sealed class TaskHost
             ["tableConversion"] = new Dictionary<string, object>
             {
                 ["valueColumn"] = "value",
-                ["labelColumns"] = new[] { "name" }
+                ["labelColumns"] = new[] { "name", "value" }
             },
             ["writeTimeout"] = 500,
             ["writeMinBackoff"] = 50,
