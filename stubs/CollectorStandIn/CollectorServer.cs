@@ -49,12 +49,13 @@ public sealed class CollectorServer : IDisposable
             }
 
             using var response = context.Response;
+            // Close each connection after its answer: HttpListener can lose a request that follows a chunked one on a kept-alive connection.
+            response.KeepAlive = false;
             var request = context.Request;
             var streamKey = request.QueryString["streamKey"] ?? "";
             long.TryParse(request.QueryString["userspaceId"], out var userspaceId);
             try
             {
-                // Read to the end first, so that a chunked body leaves the kept-alive connection clean.
                 var body = new MemoryStream();
                 await request.InputStream.CopyToAsync(body);
                 body.Position = 0;
