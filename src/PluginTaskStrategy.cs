@@ -93,7 +93,7 @@ public class PluginTaskStrategy : IPluginTaskStrategy
         await _taskParametersService.ValidateTaskParameters(logOptions, taskParameters, variables);
 
         var sqlConnectionOptions = taskParameters.Adapt<RawSqlConnectionOptions>();
-        var connection = await _sqlService.Connect(sqlConnectionOptions);
+        using var connection = await _sqlService.Connect(sqlConnectionOptions);
 
         // The query result is read in full before the connection is closed. Everything after this
         // point works only on that in-memory result.
@@ -102,8 +102,8 @@ public class PluginTaskStrategy : IPluginTaskStrategy
         // This count enumerates the result once more just to fill the task summary.
         taskResult.QueryResultRowCount = queryResult.Result.Count();
 
-        // The connection is closed here only when it is an OracleConnection. For any other
-        // connection type this method never closes it.
+        // The connection is closed here only when it is an OracleConnection; any connection is
+        // disposed when Run ends, whether a step failed or not.
         if (connection is OracleConnection oracleConnection)
         {
             await oracleConnection.CloseAsync();

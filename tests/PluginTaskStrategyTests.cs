@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using Agent.Plugins.OracleDBRequest.Exceptions;
 using CollectorStandIn;
+using Npgsql;
 using PrometheusGrpc;
 
 namespace Agent.Plugins.OracleDBRequest.Tests;
@@ -111,12 +112,15 @@ public class PluginTaskStrategyTests : IClassFixture<CollectorFixture>
     {
         var variables = Variables(ThreeRows, "Metrics");
         variables[variable] = value;
+        var sessions = await OpenSessions();
 
         var ex = await Assert.ThrowsAsync<StepFailedException>(() => _host.Run(variables, _collector.Address));
 
         Assert.Equal(step, ex.StepName);
         Assert.Contains(_host.Logs, log => log.Contains("\"error\"") && log.Contains($"\"{step}\"") && log.Contains(why));
         Assert.Empty(MetricsPushes(variables));
+        // The task's connection is given back even when a step fails.
+        Assert.Equal(sessions, await OpenSessions());
     }
 
     [Theory]
@@ -167,6 +171,25 @@ public class PluginTaskStrategyTests : IClassFixture<CollectorFixture>
         var variables = TaskHost.Variables(query, sendAs);
         variables["streamKey"] = Guid.NewGuid().ToString();
         return variables;
+    }
+
+    /// <summary>
+    /// The server's sessions of the task's user once the pools have closed their idle connections;
+    /// a connection that was never given back stays counted.
+    /// </summary>
+    private static async Task<long> OpenSessions()
+    {
+        for (var tries = 0; ; tries++)
+        {
+            NpgsqlConnection.ClearAllPools();
+            await using var connection = new NpgsqlConnection("Host=127.0.0.1;Database=plugin;Username=plugin;Password=plugin;Pooling=false");
+            await connection.OpenAsync();
+            await using var command = new NpgsqlCommand("SELECT count(*) FROM pg_stat_activity WHERE usename = current_user AND pid <> pg_backend_pid()", connection);
+            var count = (long)(await command.ExecuteScalarAsync())!;
+            // A closed session leaves pg_stat_activity a moment after its connection is closed.
+            if (count == 0 || tries == 20) return count;
+            await Task.Delay(100);
+        }
     }
 
     private static string Key(Dictionary<string, object> variables) => (string)variables["streamKey"];

@@ -41,7 +41,7 @@ public class MetricsProcessorService : IMetricsProcessorService
 
             return metrics;
         }
-        catch (Exception e)
+        catch (Exception e) when (e is not StepFailedException)
         {
             await LogException(options, e, ProcessResponseStepName, timer.Elapsed);
         }

@@ -28,24 +28,24 @@ public class RawSqlService : IRawSqlService
     public async Task<IDbConnection> Connect(RawSqlConnectionOptions options)
     {
         var timer = Stopwatch.StartNew();
+        OracleConnection? connection = null;
 
         try
         {
             await LogBegin(options, ConnectStepName);
 
             var connectionString = GetConnectionString(options);
-            var connection = new OracleConnection(connectionString);
+            connection = new OracleConnection(connectionString);
+
+            await connection.OpenAsync(options.CancellationToken);
 
             await LogComplete(options, ConnectStepName, timer.Elapsed);
-
-            // The complete event is sent before OpenAsync, so a failed open logs both complete and
-            // an exception.
-            await connection.OpenAsync(options.CancellationToken);
 
             return connection;
         }
         catch (Exception ex)
         {
+            connection?.Dispose();
             await LogException(options, ex, ConnectStepName, timer.Elapsed);
         }
 
