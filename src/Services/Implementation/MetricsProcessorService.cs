@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using Agent.Plugins.OracleDBRequest.Configuration;
 using Agent.Plugins.OracleDBRequest.Exceptions;
 using Agent.Plugins.OracleDBRequest.Extensions;
 using Agent.Plugins.OracleDBRequest.LogGenerators;
@@ -16,9 +17,12 @@ namespace Agent.Plugins.OracleDBRequest.Services.Implementation;
 /// exception followed by fail, and a failure always ends in StepFailedException.
 /// </summary>
 public class MetricsProcessorService : IMetricsProcessorService
-{    private const string ProcessResponseStepName = "metricsProcessing";
-     private const string ProcessResponseTimeStepName = "timeMetricProcessing";
-    private readonly IEventLoggerService _eventLogger;public MetricsProcessorService(IEventLoggerService eventLogger)
+{
+    private const string ProcessResponseStepName = "metricsProcessing";
+    private const string ProcessResponseTimeStepName = "timeMetricProcessing";
+    private readonly IEventLoggerService _eventLogger;
+
+    public MetricsProcessorService(IEventLoggerService eventLogger)
     {
         _eventLogger = eventLogger;
     }
@@ -30,10 +34,10 @@ public class MetricsProcessorService : IMetricsProcessorService
         {
             await LogBegin(options, ProcessResponseStepName);
 
-            var columns = queryResult.ColumnSchema.Count();
+            var columnCount = queryResult.ColumnSchema.Count();
             // With a single column that column is the value and ValueColumnName is not looked up;
             // with more, a missing value column ends the step early with its own fail log.
-            if (columns > 1) await ThrowExceptionIfInvalidColumns(options, queryResult, timer);
+            if (columnCount > 1) await ThrowExceptionIfInvalidColumns(options, queryResult, timer);
 
             var metrics = await CreateMetricsCore(options, queryResult);
 
@@ -104,7 +108,7 @@ public class MetricsProcessorService : IMetricsProcessorService
 
                 // Example: suffix "cpu load%" gives "oracledb_mon_cpu load%", then
                 // "oracledb_mon_cpu_load".
-                var metricName = ConvertToPrometheusName($"oracledb_mon_{options.MetricNameSuffix}");
+                var metricName = ConvertToPrometheusName($"{PluginConstants.MetricNames.MetricsPrefix}_{options.MetricNameSuffix}");
 
                 timeSeries.Labels.Add(new Label() { Name = "__name__", Value = metricName });
 
@@ -143,7 +147,7 @@ public class MetricsProcessorService : IMetricsProcessorService
     {
         var timeSeries = new TimeSeries();
 
-        timeSeries.Labels.Add(new Label() { Name = "__name__", Value = "oracledb_mon_query_response_time" });
+        timeSeries.Labels.Add(new Label() { Name = "__name__", Value = PluginConstants.MetricNames.QueryResponseTime });
         // Response time is reported in seconds; 1500 ms gives 1.5.
         timeSeries.Samples.Add(new Sample() { Timestamp = DateTimeOffset.Now.ToUnixTimeMilliseconds(), Value = queryResponseTime.TotalSeconds });
 
@@ -156,17 +160,7 @@ public class MetricsProcessorService : IMetricsProcessorService
     {
         // Any character outside letters, digits and ':' becomes '_', runs of '_' collapse to one,
         // and leading or trailing '_' are removed.
-        var pattern1 = @"[^0-9A-Za-z:]";
-        var replacement1 = "_";
-
-        var pattern2 = @"_+";
-        var replacement2 = "_";
-
-        var pattern3 = @"^_+|_+$";
-        var replacement3 = "";
-
-        var result = Regex.Replace(Regex.Replace(Regex.Replace(metricName, pattern1, replacement1), pattern2, replacement2), pattern3, replacement3);
-        return result;
+        return Regex.Replace(Regex.Replace(Regex.Replace(metricName, "[^0-9A-Za-z:]", "_"), "_+", "_"), "^_+|_+$", "");
     }
 
     private static double ExtractDoubleValue(object obj)
