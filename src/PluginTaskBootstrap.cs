@@ -52,7 +52,6 @@ public class PluginTaskBootstrap : IPluginTaskBootstrap {
         services.AddScoped<IRawSqlService, RawSqlService>();
         services.AddScoped<IEventProcessorService, EventProcessorService>();
         services.AddScoped<IResourceEventSender, ResourceEventSender>();
-        services.AddScoped<IStreamDataCollectorApiHttpService, StreamDataCollectorApiHttpService>();
         // Binds Settings from the whole configuration passed in, making it available through the
         // options pattern.
         services.Configure<Settings>(configuration);

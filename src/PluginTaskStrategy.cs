@@ -9,7 +9,6 @@ using Monq.Plugins.Abstractions;
 using Monq.Plugins.Abstractions.Extensions;
 using System.Data.Common;
 using Agent.Plugins.OracleDBRequest.ServiceOptions;
-using ExecuteRawQueryResult = Agent.Plugins.OracleDBRequest.Models.ExecuteRawQueryResult;
 using Oracle.ManagedDataAccess.Client;
 
 namespace Agent.Plugins.OracleDBRequest;

@@ -1,5 +1,5 @@
 using Agent.Plugins.OracleDBRequest.Models;
-using ServiceOptions = Agent.Plugins.OracleDBRequest.ServiceOptions;
+using Agent.Plugins.OracleDBRequest.ServiceOptions;
 using PrometheusGrpc;
 
 namespace Agent.Plugins.OracleDBRequest.Services;
@@ -9,12 +9,12 @@ public interface IMetricsProcessorService
     /// <summary>
     /// Wraps the measured query duration in a single time series.
     /// </summary>
-    Task<TimeSeries> CreateResponseTimeMetric(ServiceOptions.TimeMetricsProcessorOptions options,
+    Task<TimeSeries> CreateResponseTimeMetric(TimeMetricsProcessorOptions options,
         TimeSpan queryResponseTime);
 
     /// <summary>
     /// Builds time series from the value and label columns named in the options.
     /// </summary>
-    Task<IEnumerable<TimeSeries>> CreateMetrics(ServiceOptions.MetricsProcessorOptions options,
+    Task<IEnumerable<TimeSeries>> CreateMetrics(MetricsProcessorOptions options,
         ExecuteRawQueryResult queryResult);
 }

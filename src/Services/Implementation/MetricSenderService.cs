@@ -83,10 +83,7 @@ public class MetricSenderService : IMetricSenderService
                 try
                 {
                     await _metricCollectorApiHttpService.PushMetrics(options.StreamKey, metricsPart, options.UserspaceId, options.CancellationToken);
-                    if (metricsPart != null)
-                    {
-                        await LogMetrics(options, metricsPart);
-                    }
+                    await LogMetrics(options, metricsPart);
 
                     sendSuccessful = true;
                 }

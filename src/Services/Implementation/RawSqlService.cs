@@ -65,7 +65,7 @@ public class RawSqlService : IRawSqlService
             var rows = new List<object[]>();
             var result = new ExecuteRawQueryResult { Result = rows };
 
-            var queryTimer = System.Diagnostics.Stopwatch.StartNew();
+            var queryTimer = Stopwatch.StartNew();
 
             // The cast yields null for any connection that is not an OracleConnection.
             await using var cmd = new OracleCommand(sqlQuery, connection as OracleConnection);
@@ -130,14 +130,12 @@ public class RawSqlService : IRawSqlService
 
     private static string GetConnectionString(RawSqlConnectionOptions options)
     {
-        var connectionString = new OracleConnectionStringBuilder
+        return new OracleConnectionStringBuilder
         {
             DataSource = $"{options.Host}:{options.Port}/{options.DbName}",
             UserID = options.Username,
             Password = options.Password,
             ValidateConnection = true
         }.ConnectionString;
-
-        return connectionString;
     }
 }
